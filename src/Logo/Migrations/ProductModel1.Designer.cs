@@ -1,0 +1,28 @@
+namespace Logo.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class ProductModel1 : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(ProductModel1));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202011291323069_ProductModel1"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

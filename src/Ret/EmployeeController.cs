@@ -1,0 +1,196 @@
+using Ret.UDF;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Data;
+using System.Data.Entity;
+using PagedList;
+using Select.HtmlToPdf;
+
+namespace Ret
+{
+    [FilterConfig.CheckLoginStatus]
+    public class EmployeeController : Controller
+    {
+        public dbContext db = new dbContext();
+
+        public ActionResult Index()
+        {
+            ViewBag.Level = "Home / Masters / Employee List";
+            ViewBag.PageName = "Employee List";
+            ViewBag.Action = "Index";
+            ViewBag.Controller = "Employee";
+            ViewData["PageTitle"] = "Employee Manager";
+
+            List<EmployeeModel> list = db.EmployeeModels.ToList();
+
+            return View(list);
+        }
+
+        public ActionResult Create()
+        {
+
+            ViewBag.Level = "Home / Masters / Employee Create";
+            ViewBag.PageName = "Employee Create";
+            ViewBag.Action = "Index";
+            ViewBag.Controller = "Employee";
+            ViewData["PageTitle"] = "Employee Manager";
+
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult Create(EmployeeModel e)
+        {
+            if(ModelState.IsValid)
+            {
+                if (DataLib.IsDuplicate("EmployeeModels", "Mobile", e.Mobile) == true)
+                {
+                    ModelState.AddModelError("Mobile", "Duplicate Record Found");
+                    return View();
+                }
+
+                int Max = db.EmployeeModels.DefaultIfEmpty().Max(r => r == null ? 0 : r.EmployeeID);
+                e.EmployeeID = Max + 1;
+                e.CompanyID = Convert.ToInt32(Session["CompanyID"]);
+
+                e.Picture = TextLib.UploadFilewithHTMLControl("FileUpload", "Employee" + e.EmployeeID.ToString());
+
+                db.EmployeeModels.Add(e);
+
+                int Max2 = db.UserModels.DefaultIfEmpty().Max(r => r == null ? 0 : r.UserID);
+                Max2 = Max2 + 1;
+
+                UserModel s = new UserModel()
+                {
+                    UserID = Max2,
+                    UserName = e.Mobile,
+                    Password = "Temp",
+                    DisplayName = e.EmployeeName,
+                    Email = e.Email,
+                    Mobile = e.Mobile,
+                    UserType = "Client",
+                    WrightRights = false,
+                    ReadRights = false,
+                    SettingRights = false,
+                    UserCreateRights = false,
+                    AccountStatus = "Active",
+                    CompanyID = Convert.ToInt32(Session["CompanyID"]),
+
+
+                };
+
+                db.UserModels.Add(s);
+
+                db.SaveChanges();
+
+                return RedirectToAction("Index");
+            }
+
+            return View();
+        }
+        
+        // GET: Employee/Edit/5
+        public ActionResult Edit(int id)
+        {
+            ViewBag.Level = "Home / Masters / Employee Update";
+            ViewBag.PageName = "Employee Update";
+            ViewBag.Action = "Index";
+            ViewBag.Controller = "Employee";
+            ViewData["PageTitle"] = "Employee Manager";
+
+
+            EmployeeModel e = db.EmployeeModels.Where(x => x.EmployeeID == id).FirstOrDefault();
+            ViewData["Picture"] = e.Picture;
+            return View(e);
+        }
+
+        // POST: Employee/Edit/5
+        [HttpPost]
+
+        public ActionResult Edit(EmployeeModel e)
+        {
+            string M = DataLib.GetCellItems("Select EmployeeName from EmployeeModels Where EmployeeID=" + e.EmployeeID.ToString());
+
+            if (M != e.EmployeeName)
+            {
+                if (DataLib.IsDuplicate("EmployeeModels", "EmployeeName", e.EmployeeName) == true)
+                {
+                    ModelState.AddModelError("EmployeeName", "Duplicate Record Found");
+                    return View();
+                }
+
+                if (TextLib.UploadFilewithHTMLControl("FileUpload", "Employee" + e.EmployeeID.ToString()) != "No")
+                {
+                    e.Picture = TextLib.UploadFilewithHTMLControl("FileUpload", "Employee" + e.EmployeeID.ToString());
+                }
+                else
+                {
+                    e.Picture = DataLib.GetCellItems("Select Picture from EmployeeModels Where EmployeeID=" + e.EmployeeID.ToString());
+                }
+
+                if (ModelState.IsValid)
+                {
+                    e.CompanyID = Convert.ToInt32(Session["CompanyID"]);
+
+                    db.Entry(e).State = EntityState.Modified;
+                    db.SaveChanges();
+                    return RedirectToAction("Index");
+                }
+
+                return View();
+            }
+
+            if (TextLib.UploadFilewithHTMLControl("FileUpload", "Employee" + e.EmployeeID.ToString()) != "No")
+            {
+                e.Picture = TextLib.UploadFilewithHTMLControl("FileUpload", "Employee" + e.EmployeeID.ToString());
+            }
+            else
+            {
+                e.Picture = DataLib.GetCellItems("Select Picture from EmployeeModels Where EmployeeID=" + e.EmployeeID.ToString());
+            }
+
+            if (ModelState.IsValid)
+            {
+                e.CompanyID = Convert.ToInt32(Session["CompanyID"]);
+
+                db.Entry(e).State = EntityState.Modified;
+                db.SaveChanges();
+                return RedirectToAction("Index");
+            }
+
+            return View();
+        }
+
+        // GET: Employee/Delete/5
+        public ActionResult Delete(int id)
+        {
+            ViewBag.Level = "Home / Masters / Employee Delete";
+            ViewBag.PageName = "Employee Delete";
+            ViewBag.Action = "Index";
+            ViewBag.Controller = "Employee";
+            ViewData["PageTitle"] = "Employee Manager";
+
+            EmployeeModel e = db.EmployeeModels.Where(x => x.EmployeeID == id).FirstOrDefault();
+            return View(e);
+        }
+
+        // POST: Employee/Delete/5
+        [HttpPost]
+        public ActionResult Delete(int id, FormCollection collection)
+        {
+            try
+            {
+                db.EmployeeModels.RemoveRange(db.EmployeeModels.Where(x => x.EmployeeID == id));
+                db.SaveChanges();
+                return RedirectToAction("Index");
+            }
+            catch
+            {
+                return View();
+            }
+        }
+    }
+}

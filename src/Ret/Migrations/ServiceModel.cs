@@ -1,0 +1,43 @@
+namespace Ret.Migrations
+{
+    using System;
+    using System.Data.Entity.Migrations;
+    
+    public partial class ServiceModel : DbMigration
+    {
+        public override void Up()
+        {
+            // Nothing here copies the Estimate values into the new columns, so after Up the old
+            // data is dropped and existing rows start with these columns empty: a null date and
+            // zeroed numbers.
+            AddColumn("dbo.ProposalModels", "ProposalDate", c => c.DateTime());
+            AddColumn("dbo.ProposalModels", "ProposalValue", c => c.Double(nullable: false));
+            AddColumn("dbo.ProposalModels", "ProposalGST", c => c.Double(nullable: false));
+            AddColumn("dbo.ProposalModels", "ProposalTotal", c => c.Double(nullable: false));
+            // This column is non-nullable, so existing service rows need a default value to be
+            // filled in.
+            AddColumn("dbo.ServiceModels", "Charge", c => c.Double(nullable: false));
+            AddColumn("dbo.ServiceModels", "GSTInclusive", c => c.Boolean(nullable: false));
+            DropColumn("dbo.ProposalModels", "EstimateDate");
+            DropColumn("dbo.ProposalModels", "EstimateValue");
+            DropColumn("dbo.ProposalModels", "EstimateGST");
+            DropColumn("dbo.ProposalModels", "EstimateTotal");
+        }
+        
+        public override void Down()
+        {
+            // Down adds the Estimate columns back, but only in their schema shape. Their former
+            // values are not restored.
+            AddColumn("dbo.ProposalModels", "EstimateTotal", c => c.Double(nullable: false));
+            AddColumn("dbo.ProposalModels", "EstimateGST", c => c.Double(nullable: false));
+            AddColumn("dbo.ProposalModels", "EstimateValue", c => c.Double(nullable: false));
+            AddColumn("dbo.ProposalModels", "EstimateDate", c => c.DateTime());
+            DropColumn("dbo.ServiceModels", "GSTInclusive");
+            DropColumn("dbo.ServiceModels", "Charge");
+            DropColumn("dbo.ProposalModels", "ProposalTotal");
+            DropColumn("dbo.ProposalModels", "ProposalGST");
+            DropColumn("dbo.ProposalModels", "ProposalValue");
+            DropColumn("dbo.ProposalModels", "ProposalDate");
+        }
+    }
+}
