@@ -1,14 +1,9 @@
 using System.Web;
-using Ret.Models;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Net.Mail;
 using Select.HtmlToPdf;
-using MvcNotification.Models;
 using System.Data.OleDb;
-using CenterService;
-using MvcApplication1.Repository.Entity;
-using MvcApplication1.Models;
 
 namespace BizLibrary {
     /// <summary>

@@ -1,4 +1,3 @@
-using Ret.UDF;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,7 +5,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Data;
 using System.Data.Entity;
-using PagedList;
 using Select.HtmlToPdf;
 
 namespace Ret

@@ -1,9 +1,0 @@
-namespace Logo.Migrations
-{
-    using System.Data.Entity.Migrations;
-    using System.Data.Entity.Migrations.Infrastructure;
-
-    public sealed partial class initial : DbMigration, IMigrationMetadata
-    {
-    }
-}
