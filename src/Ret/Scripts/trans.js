@@ -1,0 +1,1 @@
+// item tables: filled later
