@@ -197,7 +197,7 @@ namespace Ret
             ViewData["PageTitle"] = "Purchase Manager";
             var purchase = db.PurchaseModels.Where(x => x.PurchaseID == id).FirstOrDefault();
             int VenderID = Convert.ToInt32(purchase.VenderID);
-            purchase.VenderID = Convert.ToInt32(DataLib.GetCellItems("Select VenderName from VenderModels Where VenderID =" + purchase.VenderID));
+            ViewData["VenderName"] = DataLib.GetCellItems("Select VenderName from VenderModels Where VenderID =" + purchase.VenderID);
             string SerNo = id.ToString();
             var kk = DataLib.GetCellItems("Select InvoicePrefix From CompanyModels Where CompanyID=" + purchase.CompanyID);
             ViewData["SerNo"] = "Sup/" + kk + "/" + purchase.SerialNo;
