@@ -88,13 +88,13 @@ namespace Ret
             var stocklessthanminimum = (
                   from s1 in dtStock.AsEnumerable()
                   join pl1 in pl.AsEnumerable() on s1.Field<Int32>("ProductID") equals pl1.Field<Int32>("ProductID")
-                  where s1.Field<Double>("Stock") < pl1.Field<Double>("StockMinimumLevel")
+                  where s1.Field<Double>("StockQty") < pl1.Field<Double>("StockMinimumLevel")
                   select new
                   {
                       ProductID = s1.Field<Int32>("ProductID"),
-                      PurchaseQty = s1.Field<Double>("PQty"),
-                      SalesQty = s1.Field<Double>("SQty"),
-                      StockQty = s1.Field<Double>("Stock"),
+                      PurchaseQty = s1.Field<Double>("PurchaseQty"),
+                      SalesQty = s1.Field<Double>("SalesQty"),
+                      StockQty = s1.Field<Double>("StockQty"),
                       StockMinimumLevel = pl1.Field<Double>("StockMinimumLevel")
                   }).ToList();
 
@@ -187,13 +187,13 @@ namespace Ret
             var stocklessthanminimum = (
                   from s1 in dtStock.AsEnumerable()
                   join pl1 in pl.AsEnumerable() on s1.Field<Int32>("ProductID") equals pl1.Field<Int32>("ProductID")
-                  where s1.Field<Double>("Stock") < pl1.Field<Double>("StockMinimumLevel")
+                  where s1.Field<Double>("StockQty") < pl1.Field<Double>("StockMinimumLevel")
                   select new
                   {
                       ProductID = s1.Field<Int32>("ProductID"),
-                      PurchaseQty = s1.Field<Double>("PQty"),
-                      SalesQty = s1.Field<Double>("SQty"),
-                      StockQty = s1.Field<Double>("Stock"),
+                      PurchaseQty = s1.Field<Double>("PurchaseQty"),
+                      SalesQty = s1.Field<Double>("SalesQty"),
+                      StockQty = s1.Field<Double>("StockQty"),
                       StockMinimumLevel = pl1.Field<Double>("StockMinimumLevel")
                   }).ToList();
 
