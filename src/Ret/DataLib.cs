@@ -15,26 +15,37 @@ namespace Ret
         }
 
         /// <summary>
-        /// The first cell of the query's result as text; "" when there is none.
+        /// The first cell of the query's result as text; "" when there is none. The values, if any,
+        /// are the query's parameters @p0, @p1, ...
         /// </summary>
-        public static string GetCellItems(string query)
+        public static string GetCellItems(string query, params object[] values)
         {
             using (SQLiteConnection con = Open())
             using (var cmd = new SQLiteCommand(SqlServerStandIn.Translate(query), con))
             {
+                AddParameters(cmd, values);
                 object value = cmd.ExecuteScalar();
                 return value == null ? "" : value.ToString();
             }
         }
 
-        public static DataTable GetQueryTable(string query)
+        public static DataTable GetQueryTable(string query, params object[] values)
         {
             using (SQLiteConnection con = Open())
             using (var adapter = new SQLiteDataAdapter(SqlServerStandIn.Translate(query), con))
             {
+                AddParameters(adapter.SelectCommand, values);
                 DataTable dt = new DataTable();
                 adapter.Fill(dt);
                 return dt;
+            }
+        }
+
+        private static void AddParameters(SQLiteCommand cmd, object[] values)
+        {
+            for (int i = 0; i < values.Length; i++)
+            {
+                cmd.Parameters.AddWithValue("@p" + i, values[i]);
             }
         }
 
@@ -43,7 +54,7 @@ namespace Ret
         /// </summary>
         public static bool IsDuplicate(string table, string column, string value)
         {
-            return Count("Select Count(*) From " + table + " Where " + column + " = @value", value) > 0;
+            return GetCellItems("Select Count(*) From " + table + " Where " + column + " = @p0", value) != "0";
         }
 
         /// <summary>
@@ -51,17 +62,7 @@ namespace Ret
         /// </summary>
         public static bool IsUsed(int id, string table, string column)
         {
-            return Count("Select Count(*) From " + table + " Where " + column + " = @value", id) > 0;
-        }
-
-        private static long Count(string query, object value)
-        {
-            using (SQLiteConnection con = Open())
-            using (var cmd = new SQLiteCommand(query, con))
-            {
-                cmd.Parameters.AddWithValue("@value", value);
-                return (long)cmd.ExecuteScalar();
-            }
+            return GetCellItems("Select Count(*) From " + table + " Where " + column + " = @p0", id) != "0";
         }
 
         public static double DataTableColumnSumDouble(DataTable dt, string column)
