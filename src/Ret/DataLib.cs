@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
@@ -67,7 +68,7 @@ namespace Ret
 
         public static double DataTableColumnSumDouble(DataTable dt, string column)
         {
-            return dt.AsEnumerable().Sum(r => TextLib.GetDouble(r[column].ToString()));
+            return dt.AsEnumerable().Sum(r => Convert.ToDouble(r[column]));
         }
 
         /// <summary>
