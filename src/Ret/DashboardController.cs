@@ -44,10 +44,10 @@ namespace Ret
             }
             ViewData["SaleList"] = SaleList;
             ViewBag.PurchaseSum = TextLib.GetDouble(DataLib.GetCellItems("Select SUM(PurchaseTotal) From PurchaseModels"));
-            ViewBag.SaleSum = TextLib.GetDouble(DataLib.GetCellItems("Select SUM(SaleTotal) From SalesModels"));
+            ViewBag.SaleTotal = TextLib.GetDouble(DataLib.GetCellItems("Select SUM(SaleTotal) From SalesModels"));
             // ViewBag and ViewData share one store, so these keys read the two sums set just
             // above. Stock value is total purchases minus total sales.
-            ViewBag.StockSum = Convert.ToDouble(ViewData["PurchaseSum"]) - Convert.ToDouble(ViewData["SaleSum"]);
+            ViewBag.StockSum = Convert.ToDouble(ViewData["PurchaseSum"]) - Convert.ToDouble(ViewData["SaleTotal"]);
             return View();
         }
         public string GetSaleMonthWise(int Year, int Month)
@@ -64,6 +64,15 @@ namespace Ret
                 return "0";
             }
             return TotalSale;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

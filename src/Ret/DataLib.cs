@@ -58,14 +58,6 @@ namespace Ret
             return GetCellItems("Select Count(*) From " + table + " Where " + column + " = @p0", value) != "0";
         }
 
-        /// <summary>
-        /// True when a row of the table refers to the id through the column.
-        /// </summary>
-        public static bool IsUsed(int id, string table, string column)
-        {
-            return GetCellItems("Select Count(*) From " + table + " Where " + column + " = @p0", id) != "0";
-        }
-
         public static double DataTableColumnSumDouble(DataTable dt, string column)
         {
             return dt.AsEnumerable().Sum(r => Convert.ToDouble(r[column]));

@@ -21,6 +21,7 @@ namespace Ret
             ViewBag.Action = "Index";
             ViewBag.Controller = "Employee";
             ViewData["PageTitle"] = "Employee Manager";
+            ViewBag.SweetMessage = TempData["SweetMessage"];
 
             List<EmployeeModel> list = db.EmployeeModels.ToList();
 
@@ -61,11 +62,16 @@ namespace Ret
                 int Max2 = db.UserModels.DefaultIfEmpty().Max(r => r == null ? 0 : r.UserID);
                 Max2 = Max2 + 1;
 
+                // Each account gets its own random password, shown once to the one who creates it.
+                byte[] key = new byte[6];
+                new System.Security.Cryptography.RNGCryptoServiceProvider().GetBytes(key);
+                string password = BitConverter.ToString(key).Replace("-", "");
+
                 UserModel s = new UserModel()
                 {
                     UserID = Max2,
                     UserName = e.Mobile,
-                    Password = "Temp",
+                    Password = password,
                     DisplayName = e.EmployeeName,
                     Email = e.Email,
                     Mobile = e.Mobile,
@@ -84,6 +90,7 @@ namespace Ret
 
                 db.SaveChanges();
 
+                TempData["SweetMessage"] = string.Format("ShowMessage('{0}');", "Sign-in password of the new employee: " + password);
                 return RedirectToAction("Index");
             }
 
@@ -101,6 +108,10 @@ namespace Ret
 
 
             EmployeeModel e = db.EmployeeModels.Where(x => x.EmployeeID == id).FirstOrDefault();
+            if (e == null)
+            {
+                return HttpNotFound();
+            }
             ViewData["Picture"] = e.Picture;
             return View(e);
         }
@@ -110,6 +121,12 @@ namespace Ret
 
         public ActionResult Edit(EmployeeModel e)
         {
+            // Only an employee of the signed-in company may be changed.
+            if (DataLib.GetCellItems("Select CompanyID from EmployeeModels Where EmployeeID=@p0", e.EmployeeID) != Convert.ToString(Session["CompanyID"]))
+            {
+                return HttpNotFound();
+            }
+
             string M = DataLib.GetCellItems("Select EmployeeName from EmployeeModels Where EmployeeID=" + e.EmployeeID.ToString());
 
             if (M != e.EmployeeName)
@@ -181,7 +198,8 @@ namespace Ret
         {
             try
             {
-                db.EmployeeModels.RemoveRange(db.EmployeeModels.Where(x => x.EmployeeID == id));
+                int CompanyID = Convert.ToInt32(Session["CompanyID"]);
+                db.EmployeeModels.RemoveRange(db.EmployeeModels.Where(x => x.EmployeeID == id && x.CompanyID == CompanyID));
                 db.SaveChanges();
                 return RedirectToAction("Index");
             }
@@ -189,6 +207,15 @@ namespace Ret
             {
                 return View();
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

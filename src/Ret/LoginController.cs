@@ -27,5 +27,14 @@ namespace Ret
             Session["CompanyID"] = user.CompanyID;
             return RedirectToAction("Index", "Dashboard");
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -33,6 +33,11 @@ namespace Ret
         public ActionResult SMSSingle(SendSMS s)
         {
              string result;
+            // An empty message is neither logged nor sent.
+            if (string.IsNullOrEmpty(s.Message))
+            {
+                return View();
+            }
            
             using (dbContext _db = new dbContext())
             {
@@ -49,10 +54,10 @@ namespace Ret
                 smst.Mobile = s.Mobile;
                 try
                 {
-                    // When no customer has this mobile, SingleOrDefault returns null and reading
-                    // CustomerID throws. The catch then creates the customer. More than one match
-                    // also throws and lands in the catch.
-                    smst.CustomerID = _db.CustomerModels.Where(x => x.Mobile == s.Mobile).Select(y => new { y.CustomerID }).SingleOrDefault().CustomerID;
+                    // When no customer has this mobile, FirstOrDefault returns null and reading
+                    // CustomerID throws. The catch then creates the customer. When several
+                    // customers share the mobile, the first is taken.
+                    smst.CustomerID = _db.CustomerModels.Where(x => x.Mobile == s.Mobile).Select(y => new { y.CustomerID }).FirstOrDefault().CustomerID;
                 }
                 catch
                 {
@@ -97,9 +102,14 @@ namespace Ret
         public ActionResult SMSMultiple(SendSMS s,FormCollection form)
         {
             // CustomerIDs is a comma-separated list of IDs. Each entry must parse as an integer,
-            // or Convert.ToInt32 throws partway through the loop.
-            string results = form["CustomerIDs"].ToString();
-            string[] val = results.Split(",".ToCharArray());
+            // or Convert.ToInt32 throws partway through the loop. No IDs, or an empty message,
+            // sends nothing.
+            if (string.IsNullOrEmpty(s.Message))
+            {
+                return View();
+            }
+            string results = Convert.ToString(form["CustomerIDs"]);
+            string[] val = results.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
             for (int i = 0; i < val.Length; i++)
             {
@@ -202,8 +212,8 @@ namespace Ret
             int templeteid = Convert.ToInt32(TempleteID);
             SMSTempleteModel s = d.SMSTempleteModels.Where(x => x.SMSTempleteID == templeteid).SingleOrDefault();
             d.Dispose();
-            // A template ID with no match leaves s null, and reading Message then throws.
-            return Json(s.Message, JsonRequestBehavior.AllowGet);
+            // A template ID with no match leaves s null, and gives an empty text.
+            return Json(s == null ? "" : s.Message, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult CustomerAutoComplete(string Prefix)
@@ -268,5 +278,13 @@ namespace Ret
             return temp;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 	}
 }

@@ -119,15 +119,6 @@ namespace Ret
         [HttpPost]
         public ActionResult Delete(int id, FormCollection collection)
         {
-            // The delete is refused when the ID appears in UnitID of CustomerModels or
-            // ServiceModels, and no error message is added to the view.
-            if (DataLib.IsUsed(id, "CustomerModels", "UnitID") || DataLib.IsUsed(id, "ServiceModels", "UnitID")
-
-               )
-            {
-                return View();
-            }
-
             // Any failure while deleting returns the view without an error message.
             try
             {
@@ -144,5 +135,13 @@ namespace Ret
 
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 	}
 }

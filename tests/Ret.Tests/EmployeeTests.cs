@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using Xunit;
 
@@ -31,7 +33,15 @@ namespace Ret.Tests
             string id = site.Sql("select EmployeeID from EmployeeModels where Mobile = '9700000001'");
             Assert.Equal("/UploadFiles/Employee" + id + ".png|1", site.Sql("select Picture, CompanyID from EmployeeModels where EmployeeID = " + id));
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(site.Root, "UploadFiles", "Employee" + id + ".png")));
-            Assert.Equal("Temp|Meera|Active", site.Sql("select Password, DisplayName, AccountStatus from UserModels where UserName = '9700000001'"));
+            Assert.Equal("Meera|Active", site.Sql("select DisplayName, AccountStatus from UserModels where UserName = '9700000001'"));
+            string password = site.Sql("select Password from UserModels where UserName = '9700000001'");
+            Assert.NotEqual("Temp", password);
+            Assert.Contains("ShowMessage('Sign-in password of the new employee: " + password + "');", list);
+            using (var employee = new HttpClient { BaseAddress = site.Client.BaseAddress })
+            {
+                var signIn = new FormUrlEncodedContent(new[] { new KeyValuePair<string, string>("UserName", "9700000001"), new("Password", password) });
+                Assert.Contains("TodayPayRec", Site.Read(employee.PostAsync("/Login/Index", signIn).Result));
+            }
 
             string refused = Save("/Employee/Create", "Meera Two", "9700000001", null);
             Assert.Contains("Duplicate Record Found", refused);
@@ -61,6 +71,16 @@ namespace Ret.Tests
             Assert.Contains("Chitra", site.Get("/Employee/Delete/" + id));
             site.Post("/Employee/Delete/" + id);
             Assert.Equal("0", site.Sql("select count(*) from EmployeeModels where EmployeeID = " + id));
+        }
+
+        [Fact]
+        public void AnotherCompanysEmployeeIsNeitherEditedNorDeleted()
+        {
+            site.Sql("insert into EmployeeModels values (801, 'Other Company', '9700000801', '', '', 2)");
+            var form = new MultipartFormDataContent { { new StringContent("801"), "EmployeeID" }, { new StringContent("Taken Over"), "EmployeeName" }, { new StringContent("9700000801"), "Mobile" } };
+            Assert.Equal(HttpStatusCode.NotFound, site.Client.PostAsync("/Employee/Edit", form).Result.StatusCode);
+            site.Post("/Employee/Delete/801");
+            Assert.Equal("Other Company|2", site.Sql("select EmployeeName, CompanyID from EmployeeModels where EmployeeID = 801"));
         }
     }
 }

@@ -93,10 +93,7 @@ namespace Ret.Tests
             site.Post("/SMSTemplete/Edit/" + id, "SMSTempleteID", id, "Title", "Diwali", "Message", "Shubh Deepavali");
             Assert.Equal("Diwali|Shubh Deepavali", site.Sql("select Title, Message from SMSTempleteModels where SMSTempleteID = " + id));
 
-            site.Sql("insert into CustomerModels (CustomerID, CustomerName, CompanyID, UnitID) values (541, 'Uses the id', 1, " + id + ")");
-            Assert.Contains("not deleted", site.Post("/SMSTemplete/Delete/" + id));
-            Assert.Equal("1", site.Sql("select count(*) from SMSTempleteModels where SMSTempleteID = " + id));
-            site.Sql("delete from CustomerModels where CustomerID = 541");
+            site.Sql("insert into ServiceModels values (541, 'Unit with the same id', " + id + ", 1, 0)");
             Assert.Contains("Delete the template Diwali", site.Get("/SMSTemplete/Delete/" + id));
             site.Post("/SMSTemplete/Delete/" + id);
             Assert.Equal("0", site.Sql("select count(*) from SMSTempleteModels where SMSTempleteID = " + id));

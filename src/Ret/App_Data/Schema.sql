@@ -11,7 +11,7 @@ CREATE TABLE ProductModels (ProductID int PRIMARY KEY, ProductName nvarchar, Uni
 CREATE TABLE ServiceModels (ServiceID int PRIMARY KEY, ServiceName nvarchar, UnitID int, GSTSlabID int);
 CREATE TABLE VenderModels (VenderID int PRIMARY KEY, VenderName nvarchar, Address nvarchar, State nvarchar, City nvarchar, Mobile nvarchar, Whatsup nvarchar, Email nvarchar, GSTNo nvarchar, CompanyID int NOT NULL DEFAULT 0);
 CREATE TABLE CustomerModels (CustomerID int PRIMARY KEY, CustomerName nvarchar, Address nvarchar, State nvarchar, City nvarchar, Mobile nvarchar, Whatup nvarchar, Email nvarchar,
-  ProfessionID int NOT NULL DEFAULT 0, CompanyID int NOT NULL DEFAULT 0, UnitID int);
+  ProfessionID int NOT NULL DEFAULT 0, CompanyID int NOT NULL DEFAULT 0);
 CREATE TABLE PurchaseModels (PurchaseID int PRIMARY KEY, SerialNo int NOT NULL, PurchaseDate datetime NOT NULL, VenderID int NOT NULL, PurchaseValue float NOT NULL, PurchaseGST float NOT NULL, PurchaseTotal float NOT NULL, CompanyID int NOT NULL);
 CREATE TABLE PurchaseTransModels (PurchaseTransID int PRIMARY KEY, PurchaseID int NOT NULL, ProductSerNo int NOT NULL, ProductID int NOT NULL, Quantity float NOT NULL, UnitID int NOT NULL,
   Rate float NOT NULL, Amount float NOT NULL, GSTSlab float NOT NULL, GSTAmount float NOT NULL, ItemType nvarchar, CompanyID int NOT NULL);
