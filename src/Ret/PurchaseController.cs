@@ -63,6 +63,11 @@ namespace Ret
                     string direction = string.Equals(sortColumnDir, "desc", StringComparison.OrdinalIgnoreCase) ? "desc" : "asc";
                     List1 = List1.OrderBy(sortProperty.Name + " " + direction);
                 }
+                else
+                {
+                    // Paging needs an order: the newest purchase first.
+                    List1 = List1.OrderByDescending(x => x.PurchaseID);
+                }
 
                 if (!string.IsNullOrEmpty(searchValue))
                 {
@@ -107,6 +112,7 @@ namespace Ret
 
         // POST: Create
         [System.Web.Mvc.HttpPost]
+        [FilterConfig.CheckLoginStatus]
         public ActionResult Create(PurchaseModel p, FormCollection form)
         {
             ModelState.Remove("SerialNo");
@@ -208,6 +214,7 @@ namespace Ret
 
         // POST: Edit
         [System.Web.Mvc.HttpPost]
+        [FilterConfig.CheckLoginStatus]
         public ActionResult Edit(PurchaseModel p, FormCollection form)
         {
             ModelState.Remove("SerialNo");
@@ -266,6 +273,7 @@ namespace Ret
 
         // POST: Delete
         [System.Web.Mvc.HttpPost]
+        [FilterConfig.CheckLoginStatus]
         public ActionResult Delete(int id, FormCollection collection)
         {
             db.PurchaseModels.RemoveRange(db.PurchaseModels.Where(x => x.PurchaseID == id));
@@ -454,7 +462,7 @@ namespace Ret
                 var iUnitName = DataLib.GetCellItems("Select UnitName From UnitModels Where UnitID =" + iUnitID);
                 var iGSTSlabID = DataLib.GetCellItems("Select GSTSlabID From ServiceModels Where ServiceID = " + itemID);
                 var iRatePer = DataLib.GetCellItems("Select PercentValue From GSTSlabModels Where GSTSlabID = " + iGSTSlabID);
-                var iRate = DataLib.GetCellItems("Select MRPRate From ProductModels Where ProductID =" + itemID);
+                var iRate = DataLib.GetCellItems("Select Charge From ServiceModels Where ServiceID =" + itemID);
                 msg = (iUnitName + "^" + iRatePer + "^" + iRate);
             }
             return Json(msg, JsonRequestBehavior.AllowGet);
@@ -559,7 +567,8 @@ namespace Ret
         {
             string msg;
             var p = db.CompanyModels.Where(x => x.CompanyID == CompID).SingleOrDefault();
-            int mPurID = db.PurchaseModels.DefaultIfEmpty().Max(r => r == null ? 0 : r.PurchaseID);
+            // The next serial number of the company, as Create stores it.
+            int mPurID = db.PurchaseModels.Where(x => x.CompanyID == CompID).DefaultIfEmpty().Max(x => x == null ? 0 : x.SerialNo);
             mPurID++;
             msg = "Pur/" + p.InvoicePrefix + "/" + mPurID;
             return Json(msg, JsonRequestBehavior.AllowGet);
@@ -597,6 +606,7 @@ namespace Ret
         }
 
         [System.Web.Mvc.HttpPost]
+        [FilterConfig.CheckLoginStatus]
         public ActionResult Payment(VenderPaymentModel obj)
         {
             if (ModelState.IsValid)
@@ -664,5 +674,14 @@ namespace Ret
             return mList;
         }
         #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -77,6 +77,7 @@ namespace Ret
         }
 
         [HttpPost]
+        [FilterConfig.CheckLoginStatus]
         public ActionResult Create(SupplyOrderModel s, FormCollection form)
         {
             ModelState.Remove("SerialNo");
@@ -188,6 +189,7 @@ namespace Ret
         }
 
         [HttpPost]
+        [FilterConfig.CheckLoginStatus]
         public ActionResult Edit(SupplyOrderModel so, FormCollection form)
         {
             ModelState.Remove("SerialNo");
@@ -251,6 +253,7 @@ namespace Ret
         }
 
         [HttpPost]
+        [FilterConfig.CheckLoginStatus]
         public ActionResult Delete(int id, FormCollection collection)
         {
             db.SupplyOrderModels.RemoveRange(db.SupplyOrderModels.Where(x => x.SupplyOrderID == id));
@@ -514,6 +517,7 @@ namespace Ret
                     SupReq.GSTSlab = Convert.ToDouble(r["GSTSlab"].ToString());
                     SupReq.GSTAmount = Convert.ToDouble(r["GSTAmount"].ToString());
                     SupReq.ItemType = r["ItemType"].ToString();
+                    SupReq.CompanyID = Convert.ToInt32(Session["CompanyID"]);
 
                     db.SupplyOrderTransModels.Add(SupReq);
                     db.SaveChanges();
@@ -521,6 +525,7 @@ namespace Ret
             }
         }
 
+        [FilterConfig.CheckLoginStatus]
         public ActionResult UpdateProgress(int SupplyOrderID, double NewProgress)
         {
 
@@ -557,6 +562,15 @@ namespace Ret
             ViewData["id"] = id;
 
             return View();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -42,6 +42,7 @@ namespace Ret.Tests
             Assert.Equal(new[] { 1, 3 }, items.EnumerateArray().Select(i => i.GetProperty("SerNo").GetInt32()));
             Assert.Equal("3,52,400.00|63,120.00|4,15,520.00", string.Join("|", new[] { "TotalAmount", "TotalGST", "GrandTotal" }.Select(f => items[1].GetProperty(f).GetString())));
             Assert.Equal("Nos", items[0].GetProperty("Unit").GetString());
+            Assert.Equal("\"Hour^18^500\"", site.Get("/Purchase/AutoFillData?iID=1&iType=S"));
 
             site.Post("/Purchase/Create", "CompanyID", "2", "PurchaseDate", "2026-12-10", "VenderHiddenID", "0", "VenderName", "Shree Traders", "Address", "Main Road",
                 "State", "KA", "City", "Mysuru", "Mobile", "9811111111", "WhatsApp", "9811111112", "Email", "s@t.in", "GSTNo", "29ABC");

@@ -52,7 +52,7 @@ namespace Ret.Tests
             Sql("insert into UnitModels values (1, 'Nos'); insert into UnitModels values (2, 'Hour');"
                 + "insert into GSTSlabModels values (1, 18); insert into GSTSlabModels values (2, 5);"
                 + "insert into ProductModels values (1, 'Cement bag', 1, 1, 350, 10); insert into ProductModels values (2, 'Steel rod', 1, 2, 1200, 5);"
-                + "insert into ServiceModels values (1, 'Delivery', 2, 1);"
+                + "insert into ServiceModels values (1, 'Delivery', 2, 1, 500);"
                 + "insert into CompanyModels values (2, 'Second Company', 'SC');");
             string dashboard = Post("/Login/Index", "UserName", "admin", "Password", "admin");
             Assert.Contains("TodayPayRec", dashboard);

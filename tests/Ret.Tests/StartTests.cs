@@ -22,6 +22,12 @@ namespace Ret.Tests
                 HttpResponseMessage response = anonymous.GetAsync("/Dashboard/Index").Result;
                 Assert.EndsWith("/Login/Index", response.RequestMessage.RequestUri.AbsolutePath);
                 Assert.Contains("name=\"Password\"", Site.Read(response));
+
+                site.Sql("insert into PurchaseModels values (9101, 9101, '2026-01-05 00:00:00', 1, 10, 0, 10, 1);"
+                    + "insert into SupplyOrderModels values (9101, 9101, '2026-01-05 00:00:00', '1', 10, 0, 10, 0, 1);");
+                Assert.EndsWith("/Login/Index", anonymous.PostAsync("/Purchase/Delete/9101", null).Result.RequestMessage.RequestUri.AbsolutePath);
+                Assert.EndsWith("/Login/Index", anonymous.PostAsync("/SupplyOrder/Delete/9101", null).Result.RequestMessage.RequestUri.AbsolutePath);
+                Assert.Equal("1|1", site.Sql("select (select count(*) from PurchaseModels where PurchaseID = 9101), (select count(*) from SupplyOrderModels where SupplyOrderID = 9101)"));
             }
         }
 

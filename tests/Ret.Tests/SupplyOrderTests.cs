@@ -69,7 +69,7 @@ namespace Ret.Tests
 
             site.Post("/SupplyOrder/Edit", "SupplyOrderID", id.ToString(), "Progress", "25", "CompanyID", "1", "SupplyOrderDate", "2026-02-02", "CustomerHiddenID", "611");
 
-            Assert.Equal("2|2|1.0", site.Sql($"select ProductSerNo, ProductID, Quantity from SupplyOrderTransModels where SupplyOrderID = {id}"));
+            Assert.Equal("2|2|1.0|1", site.Sql($"select ProductSerNo, ProductID, Quantity, CompanyID from SupplyOrderTransModels where SupplyOrderID = {id}"));
             Assert.Equal($"{id}|611|200.0|10.0|210.0|25.0", site.Sql($"select SerialNo, CustomerID, SupplyOrderValue, SupplyOrderGST, SupplyOrderTotal, Progress from SupplyOrderModels where SupplyOrderID = {id}"));
         }
 

@@ -8,7 +8,7 @@ CREATE TABLE EmployeeModels (EmployeeID int PRIMARY KEY, EmployeeName nvarchar, 
 CREATE TABLE UnitModels (UnitID int PRIMARY KEY, UnitName nvarchar);
 CREATE TABLE GSTSlabModels (GSTSlabID int PRIMARY KEY, PercentValue float NOT NULL DEFAULT 0);
 CREATE TABLE ProductModels (ProductID int PRIMARY KEY, ProductName nvarchar, UnitID int, GSTSlabID int, MRPRate float NOT NULL DEFAULT 0, StockMinimumLevel float NOT NULL DEFAULT 0);
-CREATE TABLE ServiceModels (ServiceID int PRIMARY KEY, ServiceName nvarchar, UnitID int, GSTSlabID int);
+CREATE TABLE ServiceModels (ServiceID int PRIMARY KEY, ServiceName nvarchar, UnitID int, GSTSlabID int, Charge float NOT NULL DEFAULT 0);
 CREATE TABLE VenderModels (VenderID int PRIMARY KEY, VenderName nvarchar, Address nvarchar, State nvarchar, City nvarchar, Mobile nvarchar, Whatsup nvarchar, Email nvarchar, GSTNo nvarchar, CompanyID int NOT NULL DEFAULT 0);
 CREATE TABLE CustomerModels (CustomerID int PRIMARY KEY, CustomerName nvarchar, Address nvarchar, State nvarchar, City nvarchar, Mobile nvarchar, Whatup nvarchar, Email nvarchar,
   ProfessionID int NOT NULL DEFAULT 0, CompanyID int NOT NULL DEFAULT 0);
