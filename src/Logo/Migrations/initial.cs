@@ -213,7 +213,7 @@ namespace Logo.Migrations
                 "dbo.Approver_Master",
                 c => new {
                     Approver_PKey = c.Int(nullable: false, identity: true),
-                    Plant = c.String(nullable: false, maxLength: 30),
+                    Plant = c.Int(nullable: false),
                     ApproverArea = c.String(nullable: false, maxLength: 30),
                     ApproverType = c.Int(nullable: false),
                     ApproverOrder = c.Int(nullable: false),
@@ -957,7 +957,8 @@ namespace Logo.Migrations
                     LGPROPERTY = c.String(maxLength: 20),
                     EDISUPPLY = c.String(maxLength: 20),
                     TRANS_PRICE = c.String(maxLength: 20),
-                    ENDDATE = c.String(maxLength: 20),
+                    // SQL Server compares column names without case, so this one is named apart from EndDate.
+                    ENDDATE = c.String(maxLength: 20, name: "ENDDATE1"),
                     IMP_CI_NO = c.String(maxLength: 20),
                     IMP_CI_DATE = c.String(maxLength: 20),
                     IMP_CI_QTY = c.String(maxLength: 20),
@@ -1080,7 +1081,8 @@ namespace Logo.Migrations
                     ReceivePKey = c.Int(),
                     Balju_Qty = c.Decimal(precision: 18, scale: 0),
                     Packing_BOX_QTY = c.Decimal(precision: 18, scale: 0),
-                    Packing_BOX_Qty = c.Decimal(precision: 18, scale: 0),
+                    // SQL Server compares column names without case, so this one is named apart from Packing_BOX_QTY.
+                    Packing_BOX_Qty = c.Decimal(precision: 18, scale: 0, name: "Packing_BOX_QTY2"),
                     Material = c.String(maxLength: 30),
                     Logistics_ClassType = c.String(maxLength: 10),
                     Price_Flag = c.String(maxLength: 10),

@@ -7,9 +7,8 @@ namespace Ret.Migrations
     {
         public override void Up()
         {
-            // Nothing here copies the Estimate values into the new columns, so after Up the old
-            // data is dropped and existing rows start with these columns empty: a null date and
-            // zeroed numbers.
+            // The Estimate values are copied into the new Proposal columns before the old
+            // columns are dropped.
             AddColumn("dbo.ProposalModels", "ProposalDate", c => c.DateTime());
             AddColumn("dbo.ProposalModels", "ProposalValue", c => c.Double(nullable: false));
             AddColumn("dbo.ProposalModels", "ProposalGST", c => c.Double(nullable: false));
@@ -18,6 +17,7 @@ namespace Ret.Migrations
             // filled in.
             AddColumn("dbo.ServiceModels", "Charge", c => c.Double(nullable: false));
             AddColumn("dbo.ServiceModels", "GSTInclusive", c => c.Boolean(nullable: false));
+            Sql("UPDATE dbo.ProposalModels SET ProposalDate = EstimateDate, ProposalValue = EstimateValue, ProposalGST = EstimateGST, ProposalTotal = EstimateTotal");
             DropColumn("dbo.ProposalModels", "EstimateDate");
             DropColumn("dbo.ProposalModels", "EstimateValue");
             DropColumn("dbo.ProposalModels", "EstimateGST");
@@ -26,12 +26,12 @@ namespace Ret.Migrations
         
         public override void Down()
         {
-            // Down adds the Estimate columns back, but only in their schema shape. Their former
-            // values are not restored.
+            // Down adds the Estimate columns back and copies the Proposal values into them.
             AddColumn("dbo.ProposalModels", "EstimateTotal", c => c.Double(nullable: false));
             AddColumn("dbo.ProposalModels", "EstimateGST", c => c.Double(nullable: false));
             AddColumn("dbo.ProposalModels", "EstimateValue", c => c.Double(nullable: false));
             AddColumn("dbo.ProposalModels", "EstimateDate", c => c.DateTime());
+            Sql("UPDATE dbo.ProposalModels SET EstimateDate = ProposalDate, EstimateValue = ProposalValue, EstimateGST = ProposalGST, EstimateTotal = ProposalTotal");
             DropColumn("dbo.ServiceModels", "GSTInclusive");
             DropColumn("dbo.ServiceModels", "Charge");
             DropColumn("dbo.ProposalModels", "ProposalTotal");
