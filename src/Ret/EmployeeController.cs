@@ -64,7 +64,7 @@ namespace Ret
 
                 // Each account gets its own random password, shown once to the one who creates it.
                 byte[] key = new byte[6];
-                new System.Security.Cryptography.RNGCryptoServiceProvider().GetBytes(key);
+                using (var random = new System.Security.Cryptography.RNGCryptoServiceProvider()) random.GetBytes(key);
                 string password = BitConverter.ToString(key).Replace("-", "");
 
                 UserModel s = new UserModel()
