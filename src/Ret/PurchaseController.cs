@@ -202,13 +202,11 @@ namespace Ret
             Session.Add("PTrans", PTrans);
             ViewData["PageTitle"] = "Purchase Manager";
             var purchase = db.PurchaseModels.Where(x => x.PurchaseID == id).FirstOrDefault();
-            int VenderID = Convert.ToInt32(purchase.VenderID);
             ViewData["VenderName"] = DataLib.GetCellItems("Select VenderName from VenderModels Where VenderID =" + purchase.VenderID);
-            string SerNo = id.ToString();
-            var kk = DataLib.GetCellItems("Select InvoicePrefix From CompanyModels Where CompanyID=" + purchase.CompanyID);
-            ViewData["SerNo"] = "Sup/" + kk + "/" + purchase.SerialNo;
+            var Prefix = DataLib.GetCellItems("Select InvoicePrefix From CompanyModels Where CompanyID=" + purchase.CompanyID);
+            ViewData["SerNo"] = "Sup/" + Prefix + "/" + purchase.SerialNo;
 
-            ViewBag.TransData = String.Format("LoadTransData('{0}','{1}');", SerNo, VenderID);
+            ViewBag.TransData = String.Format("LoadTransData('{0}','{1}');", id, purchase.VenderID);
             return View(purchase);
         }
 
@@ -225,8 +223,8 @@ namespace Ret
                 p.PurchaseValue = DataLib.DataTableColumnSumDouble(dt, "Amount");
                 p.PurchaseGST = DataLib.DataTableColumnSumDouble(dt, "GSTAmount");
                 p.PurchaseTotal = p.PurchaseValue + p.PurchaseGST;
-                var v1 = DataLib.GetCellItems("Select CompanyID From PurchaseModels Where PurchaseID=" + p.PurchaseID);
-                if (v1 == p.CompanyID.ToString())
+                var SavedCompanyID = DataLib.GetCellItems("Select CompanyID From PurchaseModels Where PurchaseID=" + p.PurchaseID);
+                if (SavedCompanyID == p.CompanyID.ToString())
                 {
                     var sn = DataLib.GetCellItems("Select SerialNo from PurchaseModels Where PurchaseID=" + p.PurchaseID);
                     p.SerialNo = Convert.ToInt32(sn);
@@ -266,8 +264,7 @@ namespace Ret
             Session.Add("PTrans", PTrans);
             ViewData["PageTitle"] = "Purchase Manager";
             var purchase = db.PurchaseModels.Where(x => x.PurchaseID == id).FirstOrDefault();
-            string SerNo = id.ToString();
-            ViewBag.TransData = String.Format("LoadTransData('{0}');", SerNo);
+            ViewBag.TransData = String.Format("LoadTransData('{0}');", id);
             return View(purchase);
         }
 
@@ -330,26 +327,21 @@ namespace Ret
                 var iGSTSlabID = DataLib.GetCellItems("Select GSTSlabID From ProductModels Where ProductID = " + itemID);
                 var iName = DataLib.GetCellItems("Select ProductName From ProductModels Where ProductID = " + itemID);
                 var iRatePer = DataLib.GetCellItems("Select PercentValue From GSTSlabModels Where GSTSlabID = " + iGSTSlabID);
-                var iQuantity = iQty;
-                var iRates = iRate;
-                var iAmount = iQuantity * iRates;
+                var iAmount = iQty * iRate;
                 var igst = iAmount * Convert.ToDouble(iRatePer) / 100;
 
-                dt.Rows.Add(TextLib.GetMaxDataTableColoumn(dt, "SerNo") + 1, iID, iName, iQuantity, iUnitID, iRates, iAmount, iRatePer, igst, iType);
+                dt.Rows.Add(TextLib.GetMaxDataTableColoumn(dt, "SerNo") + 1, iID, iName, iQty, iUnitID, iRate, iAmount, iRatePer, igst, iType);
             }
             else
             {
                 var iUnitID = DataLib.GetCellItems("Select UnitID From ServiceModels Where ServiceID =" + itemID);
                 var iGSTSlabID = DataLib.GetCellItems("Select GSTSlabID From ServiceModels Where ServiceID = " + itemID);
-                var iUnitName = DataLib.GetCellItems("Select UnitName From UnitModels Where UnitID =" + iUnitID);
                 var iName = DataLib.GetCellItems("Select ServiceName From ServiceModels Where ServiceID = " + itemID);
                 var iRatePer = DataLib.GetCellItems("Select PercentValue From GSTSlabModels Where GSTSlabID = " + iGSTSlabID);
-                var iQuantity = iQty;
-                var iRates = iRate;
-                var iAmount = iQuantity * iRates;
+                var iAmount = iQty * iRate;
                 var igst = iAmount * Convert.ToDouble(iRatePer) / 100;
 
-                dt.Rows.Add(TextLib.GetMaxDataTableColoumn(dt, "SerNo") + 1, iID, iName, iQuantity, iUnitID, iRates, iAmount, iRatePer, igst, iType);
+                dt.Rows.Add(TextLib.GetMaxDataTableColoumn(dt, "SerNo") + 1, iID, iName, iQty, iUnitID, iRate, iAmount, iRatePer, igst, iType);
             }
 
             double tAmount = 0;
@@ -568,9 +560,9 @@ namespace Ret
             string msg;
             var p = db.CompanyModels.Where(x => x.CompanyID == CompID).SingleOrDefault();
             // The next serial number of the company, as Create stores it.
-            int mPurID = db.PurchaseModels.Where(x => x.CompanyID == CompID).DefaultIfEmpty().Max(x => x == null ? 0 : x.SerialNo);
-            mPurID++;
-            msg = "Pur/" + p.InvoicePrefix + "/" + mPurID;
+            int mSerialNo = db.PurchaseModels.Where(x => x.CompanyID == CompID).DefaultIfEmpty().Max(x => x == null ? 0 : x.SerialNo);
+            mSerialNo++;
+            msg = "Pur/" + p.InvoicePrefix + "/" + mSerialNo;
             return Json(msg, JsonRequestBehavior.AllowGet);
         }
 
@@ -582,7 +574,7 @@ namespace Ret
             string _url = HttpContext.Request.Url.GetLeftPart(UriPartial.Authority) + "/Purchase/Print/" + id;
             TextLib.CSHTMLtoHTML(_url, Server.MapPath("~/UploadFiles/temp.html"));
             TextLib.HTMLtoPDF(Server.MapPath("~/UploadFiles/temp.html"), Server.MapPath("~/UploadFiles/Temp.pdf"));
-            TempData["OpenPDFfile"] = String.Format("OpenPDF();");
+            TempData["OpenPDFfile"] = "OpenPDF();";
             return RedirectToAction("Index");
         }
 

@@ -178,12 +178,11 @@ namespace Ret
             SupplyOrderModel supplyOrderModel = db.SupplyOrderModels.Where(x => x.SupplyOrderID == id).FirstOrDefault();
             int CustID = Convert.ToInt32(supplyOrderModel.CustomerID);
             supplyOrderModel.CustomerID = DataLib.GetCellItems("Select CustomerName from CustomerModels Where CustomerID =" + CustID.ToString());
-            string ModId = id.ToString();
 
             string Prefix = DataLib.GetCellItems("Select InvoicePrefix From CompanyModels Where CompanyID=" + supplyOrderModel.CompanyID.ToString());
 
             ViewData["SerNo"] = "Sup/" + Prefix + "/" + supplyOrderModel.SerialNo.ToString();
-            ViewBag.TransData = string.Format("LoadTransData('{0}','{1}');", ModId, CustID);
+            ViewBag.TransData = string.Format("LoadTransData('{0}','{1}');", id, CustID);
 
             return View(supplyOrderModel);
         }
@@ -203,16 +202,16 @@ namespace Ret
                 so.SupplyOrderGST = DataLib.DataTableColumnSumDouble(dt, "GSTAmount");
                 so.SupplyOrderTotal = so.SupplyOrderValue + so.SupplyOrderGST;
                 
-                string Col = DataLib.GetCellItems("Select CompanyID From SupplyOrderModels Where SupplyOrderID =" + so.SupplyOrderID.ToString());
-                if (Col == so.CompanyID.ToString())
+                string SavedCompanyID = DataLib.GetCellItems("Select CompanyID From SupplyOrderModels Where SupplyOrderID =" + so.SupplyOrderID.ToString());
+                if (SavedCompanyID == so.CompanyID.ToString())
                 {
                     string Sno = DataLib.GetCellItems("Select SerialNo from SupplyOrderModels Where SupplyOrderID =" + so.SupplyOrderID.ToString());
                     so.SerialNo = Convert.ToInt32(Sno);
                 }
                 else
                 {
-                    int Mid = db.SupplyOrderModels.Where(x => x.CompanyID == so.CompanyID).DefaultIfEmpty().Max(x => x == null ? 0 : x.SerialNo);
-                    so.SerialNo = Mid + 1;
+                    int newSerial = db.SupplyOrderModels.Where(x => x.CompanyID == so.CompanyID).DefaultIfEmpty().Max(x => x == null ? 0 : x.SerialNo);
+                    so.SerialNo = newSerial + 1;
                 }
 
                 db.Entry(so).State = System.Data.Entity.EntityState.Modified;
@@ -279,11 +278,9 @@ namespace Ret
                 string ItemName = DataLib.GetCellItems("Select ProductName From ProductModels Where ProductID = " + itemID.ToString());
                 string Per = DataLib.GetCellItems("Select PercentValue From GSTSlabModels Where GSTSlabID = " + GstSlabID);
 
-                double Qty = iQty;
-                double PRate = iRate;
-                double Amt = Qty * PRate;
+                double Amt = iQty * iRate;
                 double GstAmt = Amt * Convert.ToDouble(Per) / 100;
-                dt.Rows.Add(TextLib.GetMaxDataTableColoumn(dt, "SerNo") + 1, iID, ItemName, Qty, Unt, PRate, Amt, Per, GstAmt, iType);
+                dt.Rows.Add(TextLib.GetMaxDataTableColoumn(dt, "SerNo") + 1, iID, ItemName, iQty, Unt, iRate, Amt, Per, GstAmt, iType);
 
             }
             else
@@ -294,11 +291,9 @@ namespace Ret
                 string ItemName = DataLib.GetCellItems("Select ServiceName From ServiceModels Where ServiceID = " + itemID.ToString());
                 string Per = DataLib.GetCellItems("Select PercentValue From GSTSlabModels Where GSTSlabID = " + GstSlabID);
 
-                double Qty = iQty;
-                double PRate = iRate;
-                double Amt = Qty * PRate;
+                double Amt = iQty * iRate;
                 double GstAmt = Amt * Convert.ToDouble(Per) / 100;
-                dt.Rows.Add(TextLib.GetMaxDataTableColoumn(dt, "SerNo") + 1, iID, ItemName, Qty, Unt, PRate, Amt, Per, GstAmt, iType);
+                dt.Rows.Add(TextLib.GetMaxDataTableColoumn(dt, "SerNo") + 1, iID, ItemName, iQty, Unt, iRate, Amt, Per, GstAmt, iType);
             }
 
 
@@ -398,10 +393,10 @@ namespace Ret
         {
             List<SelectListItem> Clist = new List<SelectListItem>();
             dbContext dc = new dbContext();
-            List<CompanyModel> Prodlist = dc.CompanyModels.ToList();
+            List<CompanyModel> Companylist = dc.CompanyModels.ToList();
 
             Clist.Add(new SelectListItem() { Text = "Select", Value = "" });
-            foreach (var item in Prodlist)
+            foreach (var item in Companylist)
             {
                 Clist.Add(new SelectListItem() { Text = item.CompanyName, Value = item.CompanyID.ToString() });
             }
@@ -539,9 +534,9 @@ namespace Ret
         public JsonResult GetSupplyOrderNo(int CompID)
         {
             string Prefix = DataLib.GetCellItems("Select InvoicePrefix from CompanyModels where CompanyID = " + CompID);
-            int newid = db.SupplyOrderModels.Where(x => x.CompanyID == CompID).DefaultIfEmpty().Max(x => x == null ? 0 : x.SerialNo);
-            newid = newid + 1;
-            string NewSerialNo = "Sup" + "/" + Prefix + "/" + newid.ToString();
+            int newSerial = db.SupplyOrderModels.Where(x => x.CompanyID == CompID).DefaultIfEmpty().Max(x => x == null ? 0 : x.SerialNo);
+            newSerial = newSerial + 1;
+            string NewSerialNo = "Sup/" + Prefix + "/" + newSerial.ToString();
             return Json(NewSerialNo, JsonRequestBehavior.AllowGet);
         }
 
@@ -552,7 +547,7 @@ namespace Ret
             TextLib.CSHTMLtoHTML(path, Server.MapPath("~/UploadFiles/temp.html"));
 
             TextLib.HTMLtoPDF(Server.MapPath("~/UploadFiles/temp.html"), Server.MapPath("~/UploadFiles/Temp.pdf"));
-            TempData["OpenPDFfile"] = string.Format("OpenPDF();");
+            TempData["OpenPDFfile"] = "OpenPDF();";
 
             return RedirectToAction("Index");
         }
