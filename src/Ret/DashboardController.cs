@@ -12,24 +12,24 @@ namespace Ret
         public ActionResult Index()
         {
             // DefaultIfEmpty(0) lets the sum give 0 instead of failing when no payment rows match.
-            double TodayPayRec = Convert.ToDouble(db.CustomerPaymentModels.Where(d => d.TransactionDate == DateTime.Today).Select(r => r.Amount).DefaultIfEmpty(0).Sum());
+            double TodayPayRec = db.CustomerPaymentModels.Where(d => d.TransactionDate == DateTime.Today).Select(r => r.Amount).DefaultIfEmpty(0).Sum();
             ViewData["TodayPayRec"] = TextLib.IndianRuppes(TodayPayRec);
-            double TotalPayRec = Convert.ToDouble(db.CustomerPaymentModels.Select(r => r.Amount).DefaultIfEmpty(0).Sum());
+            double TotalPayRec = db.CustomerPaymentModels.Select(r => r.Amount).DefaultIfEmpty(0).Sum();
             ViewData["TotalPayRec"] = TextLib.IndianRuppes(TotalPayRec);
 
-            double SaleSum = Convert.ToDouble(db.SalesModels.Select(r => r.SaleTotal).DefaultIfEmpty(0).Sum());
+            double SaleSum = db.SalesModels.Select(r => r.SaleTotal).DefaultIfEmpty(0).Sum();
             ViewData["SaleSum"] = TextLib.IndianRuppes(SaleSum);
             // Amount still due from customers: sales of 5000 with 3000 received leaves 2000
             // pending.
             double Balance = SaleSum - TotalPayRec;
             ViewData["Balance"] = TextLib.IndianRuppes(Balance);//pending
 
-            double TodayPayPay = Convert.ToDouble(db.VenderPaymentModels.Where(d => d.TransactionDate == DateTime.Today).Select(r => r.Amount).DefaultIfEmpty(0).Sum());
+            double TodayPayPay = db.VenderPaymentModels.Where(d => d.TransactionDate == DateTime.Today).Select(r => r.Amount).DefaultIfEmpty(0).Sum();
             ViewData["TodayPayPay"] = TextLib.IndianRuppes(TodayPayPay);
-            double TotalPayPay = Convert.ToDouble(db.VenderPaymentModels.Select(r => r.Amount).DefaultIfEmpty(0).Sum());
+            double TotalPayPay = db.VenderPaymentModels.Select(r => r.Amount).DefaultIfEmpty(0).Sum();
             ViewData["TotalPayPay"] = TextLib.IndianRuppes(TotalPayPay);//total paid
 
-            double PurSum = Convert.ToDouble(db.PurchaseModels.Select(r => r.PurchaseTotal).DefaultIfEmpty(0).Sum());
+            double PurSum = db.PurchaseModels.Select(r => r.PurchaseTotal).DefaultIfEmpty(0).Sum();
             ViewData["PurSum"] = TextLib.IndianRuppes(PurSum);
             // Amount still owed to vendors, the purchase-side counterpart of Balance.
             double Outstanding = PurSum - TotalPayPay;

@@ -108,7 +108,7 @@ namespace Ret
             {
                 return View();
             }
-            string results = Convert.ToString(form["CustomerIDs"]);
+            string results = form["CustomerIDs"];
             string[] val = results.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
             for (int i = 0; i < val.Length; i++)
