@@ -45,9 +45,7 @@ namespace Logo
             }
             str.Append("</select>");
 
-            HtmlString html = new HtmlString(str.ToString());
-
-            return new System.Web.Mvc.MvcHtmlString(html.ToHtmlString());
+            return new System.Web.Mvc.MvcHtmlString(str.ToString());
         }
         #endregion DropDownHelper
     }

@@ -165,11 +165,9 @@ namespace Logo.Migrations
                 .PrimaryKey(t => t.RetID);
             
 
-        /// <summary>
-        /// Creates every table of the schema. Identity keys start at 1 and count up separately in
-        /// each table. A key value in one table refers to another table only where a foreign key
-        /// below says so, and only three foreign keys exist.
-        /// </summary>
+            // From here to TqcInspection, identity keys start at 1 and count up separately in
+            // each table. A key value in one table refers to another table only where a foreign key
+            // below says so, and only three foreign keys exist.
             // Neither Code nor Key is unique, so a lookup by either may return several rows.
             CreateTable(
                 "dbo.m_ButtonPopup",
@@ -1241,10 +1239,8 @@ namespace Logo.Migrations
                 .PrimaryKey(t => t.PKey);
             
 
-        /// <summary>
-        /// Every key below is a plain int without identity, so the database never generates IDs.
-        /// Each insert must supply a unique key value or it fails on the primary key.
-        /// </summary>
+            // From here to TEDARIKCIs, every key is a plain int without identity, so the database never generates IDs.
+            // Each insert must supply a unique key value or it fails on the primary key.
             CreateTable(
                 "dbo.Artikllers",
                 c => new {
@@ -1388,11 +1384,9 @@ namespace Logo.Migrations
                 .PrimaryKey(t => t.TedarikcilerID);
             
 
-        /// <summary>
-        /// Only primary keys are declared here, with no foreign keys or indexes. Link columns such
-        /// as LVLID, PARENTID, LEVELID and LBPID are plain ints the database never checks, and the
-        /// tables can be created in any order.
-        /// </summary>
+            // From here to the end, only primary keys are declared, with no foreign keys or indexes. Link columns such
+            // as LVLID, PARENTID, LEVELID and LBPID are plain ints the database never checks, and the
+            // tables can be created in any order.
             // VARNUM has no identity, so the application must supply a unique key on every insert,
             // and a repeated value violates the primary key. The same holds for every table here
             // except TENT, TLABPOS and TSEGPHOTO.
@@ -1625,10 +1619,8 @@ namespace Logo.Migrations
         
         public override void Down()
         {
-        /// <summary>
-        /// This removes every table Up created, and dropping a table deletes all of its rows, so
-        /// running it loses all stored data.
-        /// </summary>
+            // This removes every table Up created, and dropping a table deletes all of its rows, so
+            // running it loses all stored data.
             // Tables are dropped in the reverse of their creation order, mirroring Up. With no
             // foreign keys between them, no constraint forces this order.
             DropTable("dbo.TSEGPHOTO");
@@ -1643,9 +1635,6 @@ namespace Logo.Migrations
             DropTable("dbo.TDES");
             DropTable("dbo.STDLIST");
 
-        /// <summary>
-        /// Removes every table Up created, together with all stored rows.
-        /// </summary>
             // The foreign keys must go first. Without this step the drops below fail, because
             // m_HCode is dropped before m_Code and Plant_Master before Approver_Master while
             // constraints still reference them.
