@@ -59,8 +59,8 @@ namespace Ret
 
                 db.EmployeeModels.Add(e);
 
-                int Max2 = db.UserModels.DefaultIfEmpty().Max(r => r == null ? 0 : r.UserID);
-                Max2 = Max2 + 1;
+                int MaxUserID = db.UserModels.DefaultIfEmpty().Max(r => r == null ? 0 : r.UserID);
+                MaxUserID = MaxUserID + 1;
 
                 // Each account gets its own random password, shown once to the one who creates it.
                 byte[] key = new byte[6];
@@ -69,7 +69,7 @@ namespace Ret
 
                 UserModel s = new UserModel()
                 {
-                    UserID = Max2,
+                    UserID = MaxUserID,
                     UserName = e.Mobile,
                     Password = password,
                     DisplayName = e.EmployeeName,
@@ -127,9 +127,9 @@ namespace Ret
                 return HttpNotFound();
             }
 
-            string M = DataLib.GetCellItems("Select EmployeeName from EmployeeModels Where EmployeeID=" + e.EmployeeID.ToString());
+            string SavedName = DataLib.GetCellItems("Select EmployeeName from EmployeeModels Where EmployeeID=" + e.EmployeeID.ToString());
 
-            if (M != e.EmployeeName)
+            if (SavedName != e.EmployeeName)
             {
                 if (DataLib.IsDuplicate("EmployeeModels", "EmployeeName", e.EmployeeName) == true)
                 {

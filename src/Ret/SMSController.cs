@@ -108,12 +108,12 @@ namespace Ret
             {
                 return View();
             }
-            string results = form["CustomerIDs"];
-            string[] val = results.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            string CustomerIDs = form["CustomerIDs"];
+            string[] IDs = CustomerIDs.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-            for (int i = 0; i < val.Length; i++)
+            for (int i = 0; i < IDs.Length; i++)
             {
-                string mobile = DataLib.GetCellItems("Select Mobile From CustomerModels Where CustomerID =" + Convert.ToInt32(val[i]));
+                string mobile = DataLib.GetCellItems("Select Mobile From CustomerModels Where CustomerID =" + Convert.ToInt32(IDs[i]));
                 // Each message is sent before its log row is written, so a failure while saving
                 // leaves earlier messages sent and logged and this one sent but not logged.
                 TextLib.SendSMS(mobile,s.Message,"English");
@@ -127,7 +127,7 @@ namespace Ret
                 smst.SMSCount = MessageCount(s.Message.Length);
                 smst.SMSMessage = s.Message;
                 smst.Mobile =  mobile;
-                smst.CustomerID =Convert.ToInt32(val[i]);
+                smst.CustomerID =Convert.ToInt32(IDs[i]);
         
                 db.SMSTransModels.Add(smst);
                 db.SaveChanges();
@@ -135,7 +135,7 @@ namespace Ret
             string result;
 
           // The count is the number of IDs submitted, not a count of confirmed deliveries.
-          result= val.Length.ToString() + " SMS Send Successfully!";
+          result= IDs.Length.ToString() + " SMS Send Successfully!";
           ViewBag.SweetMessage = string.Format("ShowMessage('{0}');", result);
 
          
